@@ -3,6 +3,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityStandardAssets.ImageEffects;
 
 public static class Scenes
 {
@@ -11,9 +12,9 @@ public static class Scenes
 		Engine.AddScene("Splash", Splash);
 		Engine.AddScene("Taxi Selection", TaxiSelection);
 		Engine.AddScene("Level Selection", LevelSelection);
-		Engine.AddScene("Prisnor Transporter", () => { });
-		Engine.AddScene("Chasing", () => { });
-		Engine.AddScene("Game Over", () => { });
+		Engine.AddScene("Prisnor Transporter", Level);
+		Engine.AddScene("Chasing", Level);
+		Engine.AddScene("Game Over", GameOver);
 		Engine.AddScene("Main Menu", () => { });
 		Engine.AddScene("Vehicle Selection", () => { });
 	}
@@ -29,6 +30,13 @@ public static class Scenes
 	static GameObject Hidden(GameObject o)
 	{
 		o.SetActive(false);
+		return o;
+	}
+
+	static GameObject Box(GameObject o, string tag)
+	{
+		o.tag = tag;
+		o.AddComponent<Collider>().size = new Vector3(4, 1, 4);
 		return o;
 	}
 
@@ -98,5 +106,87 @@ public static class Scenes
 			button.AddComponent<BubbleFast>();
 			Obj("Lock" + (i + 1), parent: button);
 		}
+	}
+
+	/// <summary>Prisnor Transporter and Chasing: level n starts at spawn point (n-1)/2, each with
+	/// its pick point 20 ahead and its end point 40 ahead, one below the vehicle's height.</summary>
+	static void Level()
+	{
+		var camera = MainCamera();
+		camera.gameObject.AddComponent<BloomOptimized>();
+		camera.gameObject.AddComponent<ColorCorrectionCurves>();
+		camera.gameObject.AddComponent<VignetteAndChromaticAberration>();
+		var o = Obj("GameManager");
+		o.AddComponent<AudioSource>();
+		var weather = o.AddComponent<GameManager>();
+		weather.mainCamera = camera;
+		weather.lightningLight = Obj("Lightning").AddComponent<Light>();
+		weather.lightningLight.intensity = 0;
+		weather.components_For_Quality = new[] { Obj("Rain"), Obj("Fog") };
+		weather.minTime = 1;
+
+		var prisoner = Obj("Prisoner");
+		var dropped = Hidden(Obj("Dropped"));
+		var gameplay = Obj("GamePlayManager").AddComponent<GamePlayManager>();
+		gameplay.vehicleList = new Transform[4];
+		for (int i = 1; i <= 4; i++)
+		{
+			var vehicle = Hidden(Obj("Vehicle" + i));
+			vehicle.AddComponent<Rigidbody>();
+			var rays = vehicle.AddComponent<RayCastController>();
+			rays.pp_man = prisoner;
+			rays.pp_man2 = dropped;
+			vehicle.AddComponent<PoliceLights>().lights = new[]
+			{
+				Obj("Red" + i, parent: vehicle).AddComponent<Light>(),
+				Obj("Blue" + i, parent: vehicle).AddComponent<Light>(),
+			};
+			gameplay.vehicleList[i - 1] = vehicle.transform;
+		}
+		var spawn = Obj("Spawn");
+		spawn.tag = "Spawn";
+		for (int i = 1; i <= 5; i++)
+		{
+			var point = Obj("Spawn" + i, i * 100, 0, 0, spawn);
+			Box(Obj("Pick" + i, i * 100, -1, 20, point), "pickpoint");
+			Box(Hidden(Obj("End" + i, i * 100, -1, 40, point)), "EndPoint");
+		}
+
+		o = Obj("UIManager");
+		var ui = o.AddComponent<UIManager>();
+		ui.source = o.AddComponent<AudioSource>();
+		ui.click = new AudioClip();
+		ui.pauseMenu = Hidden(Obj("Pause"));
+		ui.loading = Hidden(Obj("Loading"));
+		ui.controls = Obj("Controls");
+		ui.controls.AddComponent<CanvasGroup>();
+		ui.exitpanel = Hidden(Obj("Exit"));
+		var timer = Obj("Timer");
+		ui.timeText = timer.AddComponent<Text>();
+		timer.AddComponent<bubbleEffect>().enabled = false;
+		ui.timewarning = Hidden(Obj("Warning")).AddComponent<AudioSource>();
+		ui.sierenOn = Obj("SirenOn");
+		ui.sierenOff = Hidden(Obj("SirenOff"));
+	}
+
+	static void GameOver()
+	{
+		MainCamera();
+		var o = Obj("GameOver");
+		var over = o.AddComponent<GameOver>();
+		over.source = o.AddComponent<AudioSource>();
+		over.clip = new AudioClip();
+		over.crash = Hidden(Obj("Crash"));
+		over.timeUp = Hidden(Obj("TimeUp"));
+		over.levelComplete = Hidden(Obj("Complete"));
+		over.loading = Hidden(Obj("Loading"));
+		over.nextButton = Obj("Next");
+		over.nextButton.AddComponent<Button>();
+		over.nextButton.AddComponent<Image>();
+		over.nextButton.AddComponent<bubbleEffect>().enabled = false;
+		over.restartButton = Obj("Restart");
+		over.restartButton.AddComponent<bubbleEffect>().enabled = false;
+		over.totalEarningTxt = Obj("Reward").AddComponent<Text>();
+		over.timeTxt = Obj("Time").AddComponent<Text>();
 	}
 }

@@ -36,8 +36,9 @@ public class GameOver : MonoBehaviour
 		if(PlayerPrefs.GetString("GameOver")=="LevelCompleted")
 		{
 			// A new level unlocks only when the finished level is the highest unlocked one, so
-			// replaying an earlier level unlocks nothing.
-			if(PlayerPrefs.GetInt("UnlockedLevel")==PlayerPrefs.GetInt("Level"))
+			// replaying an earlier level unlocks nothing. Level 10 is the last, so nothing unlocks
+			// past it.
+			if(PlayerPrefs.GetInt("UnlockedLevel")==PlayerPrefs.GetInt("Level") && PlayerPrefs.GetInt("Level") < 10)
 			{
 				PlayerPrefs.SetInt ("UnlockedLevel", PlayerPrefs.GetInt ("UnlockedLevel") + 1);
 			}
