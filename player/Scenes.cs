@@ -15,8 +15,8 @@ public static class Scenes
 		Engine.AddScene("Prisnor Transporter", Level);
 		Engine.AddScene("Chasing", Level);
 		Engine.AddScene("Game Over", GameOver);
-		Engine.AddScene("Main Menu", () => { });
-		Engine.AddScene("Vehicle Selection", () => { });
+		Engine.AddScene("Main Menu", MainMenu);
+		Engine.AddScene("Vehicle Selection", VehicleSelection);
 	}
 
 	static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, GameObject parent = null)
@@ -33,10 +33,11 @@ public static class Scenes
 		return o;
 	}
 
-	static GameObject Box(GameObject o, string tag)
+	/// <summary>An object with a box collider: a 3D button, a pick point or an end point.</summary>
+	static GameObject Box(GameObject o, string tag = "Untagged")
 	{
 		o.tag = tag;
-		o.AddComponent<Collider>().size = new Vector3(4, 1, 4);
+		o.AddComponent<Collider>();
 		return o;
 	}
 
@@ -188,5 +189,44 @@ public static class Scenes
 		over.restartButton.AddComponent<bubbleEffect>().enabled = false;
 		over.totalEarningTxt = Obj("Reward").AddComponent<Text>();
 		over.timeTxt = Obj("Time").AddComponent<Text>();
+	}
+
+	/// <summary>The 3D buttons are tapped at their x and y: the camera looks along z from 0 0.</summary>
+	static void MainMenu()
+	{
+		MainCamera();
+		var menu = Obj("MainMenu").AddComponent<MainMenu>();
+		menu.playButton = Box(Obj("Play", 0, 2));
+		menu.moreappsButton = Box(Obj("MoreApps"));
+		menu.feedbackButton = Box(Obj("Feedback", 0, -2));
+		menu.exitDialog = Obj("ExitDialog", 0, -15);
+		menu.exitDialogYesButton = Box(Obj("Yes", -2, -15, 0, menu.exitDialog));
+		menu.exitDialogNoButton = Box(Obj("No", 2, -15, 0, menu.exitDialog));
+		menu.Loading = Hidden(Obj("Loading"));
+	}
+
+	static void VehicleSelection()
+	{
+		MainCamera();
+		var vehicles = Obj("VehicleSelection").AddComponent<VehicleSelection>();
+		vehicles.HudCamera = Obj("HudCamera", 0, 0, -10).AddComponent<Camera>();
+		vehicles.leftButton = Box(Obj("Left", -4));
+		vehicles.rightButton = Box(Obj("Right", 4));
+		vehicles.backButton = Box(Obj("Back", -4, 3));
+		vehicles.selectButton = Box(Obj("Select", 4, 3));
+		vehicles.totalEarningTxt = Obj("Cash", 0, 3);
+		vehicles.totalEarningTxt.AddComponent<TextMesh>();
+		vehicles.lockedImage = Obj("Locked");
+		vehicles.List = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+			vehicles.List[i] = i == 0 ? Obj("Car1") : Hidden(Obj("Car" + (i + 1)));
+		vehicles.cashDialog = Obj("CashDialog", 0, -8);
+		vehicles.cashDialogButton = Box(Obj("CashOk", 0, -8, 0, vehicles.cashDialog));
+		vehicles.unlockDialog = Obj("UnlockDialog", 0, -8);
+		vehicles.unlockDialogYesButton = Box(Obj("UnlockYes", -2, -8, 0, vehicles.unlockDialog));
+		vehicles.unlockDialogNoButton = Box(Obj("UnlockNo", 2, -8, 0, vehicles.unlockDialog));
+		vehicles.Vehicle2Price = 500;
+		vehicles.Vehicle3Price = 1000;
+		vehicles.Vehicle4Price = 1500;
 	}
 }
