@@ -24,7 +24,7 @@ public static class Player
 			Command(line);
 	}
 
-	/// <summary>Registers the scenes and loads the first; with a file, PlayerPrefs are kept in it.</summary>
+	/// <summary>Loads the first scene; with a file, PlayerPrefs are kept in it.</summary>
 	public static void Start(string scene, string prefsFile = null)
 	{
 		if (prefsFile != null)
@@ -72,8 +72,7 @@ public static class Player
 					return;
 			}
 		}
-		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException
-			|| e is InvalidOperationException || e is NullReferenceException)
+		catch (Exception)
 		{
 			Console.WriteLine(Usage);
 			return;
