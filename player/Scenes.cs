@@ -1,6 +1,5 @@
 // The scenes, in build order: each builder makes the objects its scripts use, blank, and wires
 // their fields and inspector values as the scene would.
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
