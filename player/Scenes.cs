@@ -62,11 +62,11 @@ public static class Scenes
 		cars.Vehicle2Price = 500;
 		cars.Vehicle3Price = 1000;
 		cars.Vehicle4Price = 1500;
-		int[] prices = { 0, cars.Vehicle2Price, cars.Vehicle3Price };
-		cars.carList = new GameObject[3];
-		cars.Car_Prices = new Transform[3];
-		cars.details = new GameObject[3];
-		for (int i = 0; i < 3; i++)
+		int[] prices = { 0, cars.Vehicle2Price, cars.Vehicle3Price, cars.Vehicle4Price };
+		cars.carList = new GameObject[4];
+		cars.Car_Prices = new Transform[4];
+		cars.details = new GameObject[4];
+		for (int i = 0; i < 4; i++)
 		{
 			cars.carList[i] = Obj("Car" + (i + 1));
 			var price = Obj("Price" + (i + 1));

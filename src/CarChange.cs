@@ -185,6 +185,13 @@ public class CarChange : MonoBehaviour
 			PlayerPrefs.SetInt ("Vehicle3", 1);
 			isLocked = true;
 		}
+		if (activeObjectIdx == 3 && PlayerPrefs.GetInt ("TotalEarning") >= Vehicle4Price) {
+			PlayerPrefs.SetInt ("TotalEarning", PlayerPrefs.GetInt ("TotalEarning") - Vehicle4Price);
+			buyBtn.SetActive (false);
+			ownedImage.SetActive (true);
+			PlayerPrefs.SetInt ("Vehicle4", 1);
+			isLocked = true;
+		}
 	
 	}
 	void setLocks()
@@ -209,6 +216,11 @@ public class CarChange : MonoBehaviour
 			isLocked = true;
 		}
 		if (activeObjectIdx ==  2 && PlayerPrefs.GetInt ("Vehicle3") == 0) {
+			buyBtn.SetActive(true);
+			ownedImage.SetActive(false);
+			isLocked = true;
+		}
+		if (activeObjectIdx ==  3 && PlayerPrefs.GetInt ("Vehicle4") == 0) {
 			buyBtn.SetActive(true);
 			ownedImage.SetActive(false);
 			isLocked = true;
@@ -252,10 +264,10 @@ public class CarChange : MonoBehaviour
 	public void NextBtnFun ()
 	{
 		ClickFun();
-		loading.SetActive(true);
 		if (!isLocked) {
-			// Saves the choice 1-based, so index 2 is stored as 3. Nothing is saved and no scene
-			// loads while the car is locked.
+			loading.SetActive(true);
+			// Saves the choice 1-based, so index 2 is stored as 3. Nothing is saved, no scene
+			// loads and no loading panel shows while the car is locked.
 			PlayerPrefs.SetInt ("Vehicle", activeObjectIdx + 1);
 			Debug.Log ("Vehicle" + PlayerPrefs.GetInt ("Vehicle"));
 			SceneManager.LoadScene ("Level Selection");

@@ -102,7 +102,7 @@ public class GameOver : MonoBehaviour
 
 	void Update()
 	{
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			source.PlayOneShot(clip,1);
 			SceneManager.LoadSceneAsync("Level Selection");

@@ -91,17 +91,17 @@ public class UIManager : MonoBehaviour
 			}
 		}
 	
-		// The reward band depends on the seconds left. At 350 or more it is 50, above 150 it is
-		// 150, from 100 to 150 it is 300, from 10 to under 100 it is 350, and anything else gives
-		// 450. Example: level 4 starts at 180, so finishing with 120 left pays 300. The value is
-		// recomputed every frame, so the one at completion is saved.
+		// The reward band depends on the seconds left, so a faster finish pays more. At 350 or
+		// more it is 450, above 150 it is 350, from 100 to 150 it is 300, from 10 to under 100 it
+		// is 150, and anything else gives 50. Example: level 4 starts at 180, so finishing with
+		// 120 left pays 300. The value is recomputed every frame, so the one at completion is saved.
 		if(mytime<=80*60 && mytime >= 350f)
 		{
-			earning = 50;
+			earning = 450;
 		}
 		else if (mytime < 350f && mytime > 150f)
 		{
-			earning = 150;
+			earning = 350;
 		}
 		else if (mytime <= 150f && mytime >= 100) 
 		{
@@ -109,11 +109,11 @@ public class UIManager : MonoBehaviour
 		}
 		else if (mytime < 100f && mytime >= 10f) 
 		{
-			earning = 350;
+			earning = 150;
 		}
 		else 
 		{
-			earning = 450;
+			earning = 50;
 		}
 		GameOverController ();
 		//pause menu

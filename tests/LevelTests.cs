@@ -62,10 +62,10 @@ public class LevelTests : Play
 	}
 
 	[Theory]
-	[InlineData(10, 0, 50)]
-	[InlineData(5, 0, 150)]
-	[InlineData(1, 0, 350)]
-	[InlineData(1, 72, 450)]
+	[InlineData(10, 0, 450)]
+	[InlineData(5, 0, 350)]
+	[InlineData(1, 0, 150)]
+	[InlineData(1, 72, 50)]
 	public void RewardBandsFollowTheSecondsLeft(int level, int waitFirst, int earning)
 	{
 		StartLevel(level);

@@ -22,9 +22,9 @@ public class TaxiSelectionTests : Play
 		Assert.Equal("$ 500", Find("Price2").GetComponent<Text>().text);
 		Assert.NotNull(Find("Details2"));
 		Assert.NotNull(Find("Left"));
-		Run("click RightFun");
+		Run("click RightFun", "click RightFun");
 		Assert.Null(Find("Right"));
-		Run("click LeftFun", "click LeftFun");
+		Run("click LeftFun", "click LeftFun", "click LeftFun");
 		Assert.NotNull(Find("Car1"));
 	}
 
@@ -41,6 +41,11 @@ public class TaxiSelectionTests : Play
 		Assert.Equal(1, Pref("Vehicle2"));
 		Assert.NotNull(Find("Owned"));
 		Assert.Null(Find("Buy"));
+		PlayerPrefs.SetInt("TotalEarning", 1600);
+		Run("click RightFun", "click RightFun", "click BuyFun");
+		Assert.Equal(100, Pref("TotalEarning"));
+		Assert.Equal(1, Pref("Vehicle4"));
+		Assert.NotNull(Find("Owned"));
 	}
 
 	[Fact]
@@ -49,7 +54,11 @@ public class TaxiSelectionTests : Play
 		Run("click RightFun", "click NextBtnFun");
 		Assert.Equal("Taxi Selection", Scene);
 		Assert.Equal(0, Pref("Vehicle"));
-		Run("click LeftFun", "click NextBtnFun");
+		Assert.Null(Find("Loading"));
+		Run("click RightFun", "click RightFun", "click NextBtnFun");
+		Assert.NotNull(Find("Buy"));
+		Assert.Equal("Taxi Selection", Scene);
+		Run("click RightFun", "click NextBtnFun");
 		Assert.Equal("Level Selection", Scene);
 		Assert.Equal(1, Pref("Vehicle"));
 	}
