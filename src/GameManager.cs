@@ -10,23 +10,23 @@ public Light lightningLight;
 
 public float maxTime;
 public float minTime;
-private AudioSource lighningSound;
+private AudioSource lightningSound;
 float timer ;
 float lightTime;
 
-float defaultIntesity;
+float defaultIntensity;
 private BloomOptimized bloom;
-bool ligthning;
+bool lightning;
 bool highQuality ;
 	// Use this for initialization
 	void Start () {
 		// Overrides any maxTime set in the inspector. minTime is still taken from the inspector.
 		maxTime = 3;
-		ligthning = false;
-		lighningSound = GetComponent<AudioSource>();
+		lightning = false;
+		lightningSound = GetComponent<AudioSource>();
 		bloom = mainCamera.GetComponent<BloomOptimized>();
 		// Stored before any flash so the bloom can fade back to this value.
-		defaultIntesity = bloom.intensity;
+		defaultIntensity = bloom.intensity;
 
 
 		if(PlayerPrefs.GetInt("Settings") == 0){
@@ -73,15 +73,15 @@ bool highQuality ;
 		// lightTime starts at 0, so the first flash fires on the first frame.
 		if (timer > lightTime)
 	{
-		ligthning = true;
+		lightning = true;
 	}
 	}
-		if(ligthning)
+		if(lightning)
 	{
 		lightningLight.intensity = 7f;
 		bloom.intensity = 3;
-		lighningSound.Play();
-		ligthning = false;
+		lightningSound.Play();
+		lightning = false;
 		lightTime= Random.Range(minTime,maxTime);
 		timer = 0;
 	}
@@ -89,7 +89,7 @@ bool highQuality ;
 	{
 		// Fades gradually after a flash. At 60 fps, bloom closes about 5% and light about 4% of
 		// the gap each frame.
-		bloom.intensity = Mathf.Lerp(bloom.intensity,defaultIntesity, 3* Time.deltaTime);
+		bloom.intensity = Mathf.Lerp(bloom.intensity,defaultIntensity, 3* Time.deltaTime);
 		lightningLight.intensity = Mathf.Lerp(lightningLight.intensity,0, Time.deltaTime*2.5f);
 	}
 	}
