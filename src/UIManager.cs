@@ -14,7 +14,7 @@ public class UIManager : MonoBehaviour
 	public GameObject loading;
 	public GameObject controls;
 	public GameObject exitpanel;
-	private TimeSpan remianingTime ;
+	private TimeSpan remainingTime ;
 	public Text timeText;
 
 	[HideInInspector]
@@ -66,14 +66,14 @@ public class UIManager : MonoBehaviour
 			// TimeSpan prints "hh:mm:ss…". Substring(4,4) takes "m:ss", e.g. 150 s gives "2:30",
 			// and Substring(6,2) takes the seconds. This assumes under 10 minutes; the longest
 			// level is 400 s.
-			remianingTime = TimeSpan.FromSeconds(mytime);
-			if(remianingTime > TimeSpan.FromSeconds(60))
+			remainingTime = TimeSpan.FromSeconds(mytime);
+			if(remainingTime > TimeSpan.FromSeconds(60))
 			{
-				timeText.text =  " "+remianingTime.ToString().Substring(4,4);
+				timeText.text =  " "+remainingTime.ToString().Substring(4,4);
 			}
 			else 
 			{
-				timeText.text =  " "+remianingTime.ToString().Substring(6,2) + " Sec" ;
+				timeText.text =  " "+remainingTime.ToString().Substring(6,2) + " Sec" ;
 
 			}
 			if (mytime <= 11f) 
