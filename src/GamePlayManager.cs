@@ -10,7 +10,7 @@ public class GamePlayManager : MonoBehaviour
 {
 	public static GamePlayManager instance ;
 	GameObject spawn_Points_Holder;
-	GameObject tempObj;
+	GameObject activeSpawnPoint;
 	public Transform[] vehicleList;
 	List<GameObject>spawn_Points;
 	Transform active_Vehicle;
@@ -24,8 +24,8 @@ public class GamePlayManager : MonoBehaviour
 		levelNum = PlayerPrefs.GetInt ("Level");
 		// The "Vehicle" pref is 1-based, because VehicleSelection stores its index + 1. An unset
 		// pref reads 0, which gives index -1 and throws.
-		active_Vehicle = (Transform)vehicleList.GetValue (PlayerPrefs.GetInt("Vehicle") - 1);
-		spawn_Points_Holder = (GameObject)GameObject.FindGameObjectWithTag("Spawn");
+		active_Vehicle = vehicleList[PlayerPrefs.GetInt("Vehicle") - 1];
+		spawn_Points_Holder = GameObject.FindGameObjectWithTag("Spawn");
 
 		// Every spawn point is hidden first, so only the one enabled in Start is visible.
 		for(int i =0 ; i < spawn_Points_Holder.transform.childCount ; i++)
@@ -39,10 +39,10 @@ public class GamePlayManager : MonoBehaviour
 	void Start()
 	{
 		// Levels share spawn points in pairs: level n uses child (n-1)/2, e.g. levels 5 and 6 both
-		// use index 2. A level outside 1–10 leaves tempObj null.
+		// use index 2. A level outside 1–10 leaves activeSpawnPoint null.
 		if(levelNum == 1 || levelNum == 2)
 		{
-			tempObj = spawn_Points[0];
+			activeSpawnPoint = spawn_Points[0];
 			spawn_Points[0].SetActive(true);
 
 			active_Vehicle.position = spawn_Points[0].transform.position;
@@ -51,7 +51,7 @@ public class GamePlayManager : MonoBehaviour
 		}
 		else if (levelNum == 3 || levelNum == 4) 
 		{
-			tempObj = spawn_Points[1];
+			activeSpawnPoint = spawn_Points[1];
 			spawn_Points[1].SetActive(true);
 
 			active_Vehicle.position = spawn_Points[1].transform.position;
@@ -59,7 +59,7 @@ public class GamePlayManager : MonoBehaviour
 		}
 		else if (levelNum == 5 || levelNum == 6 ) 
 		{
-			tempObj = spawn_Points[2];
+			activeSpawnPoint = spawn_Points[2];
 			spawn_Points[2].SetActive(true);
 
 			active_Vehicle.position = spawn_Points[2].transform.position;
@@ -67,7 +67,7 @@ public class GamePlayManager : MonoBehaviour
 		}
 		else if(levelNum == 7 || levelNum == 8 )
 		{
-			tempObj = spawn_Points[3];
+			activeSpawnPoint = spawn_Points[3];
 			spawn_Points[3].SetActive(true);
 
 			active_Vehicle.position = spawn_Points[3].transform.position;
@@ -75,7 +75,7 @@ public class GamePlayManager : MonoBehaviour
 		}
 		else if (levelNum == 9 || levelNum == 10) 
 		{
-			tempObj = spawn_Points[4];
+			activeSpawnPoint = spawn_Points[4];
 			spawn_Points[4].SetActive(true);
 
 			active_Vehicle.position = spawn_Points[4].transform.position;
@@ -90,7 +90,7 @@ public class GamePlayManager : MonoBehaviour
 			// The flag is cleared so that each parking signal enables child 1 of the active spawn
 			// point only once.
 			RayCastController.isParked = false;
-			tempObj.transform.GetChild(1).gameObject.SetActive(true);
+			activeSpawnPoint.transform.GetChild(1).gameObject.SetActive(true);
 		}
 
 	}
