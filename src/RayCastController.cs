@@ -22,12 +22,10 @@ public class RayCastController : MonoBehaviour
 
     void Update()
     {
-        // Named down but holds the local up axis; the raycast negates it, so it points below the
-        // vehicle.
-        Vector3 down = transform.TransformDirection(Vector3.up);
-        Vector3 forward = transform.TransformDirection(Vector3.forward);
+        // The ray is cast along the negated local up axis, below the vehicle.
+        Vector3 up = transform.TransformDirection(Vector3.up);
 
-        if (Physics.Raycast(transform.position, -down, out hit))
+        if (Physics.Raycast(transform.position, -up, out hit))
         {
             Debug.DrawLine(transform.position, hit.point, Color.red);
             if (hit.collider.gameObject.tag == "pickpoint")
