@@ -63,10 +63,10 @@ public static class Scenes
 		cars.Vehicle3Price = 1000;
 		cars.Vehicle4Price = 1500;
 		int[] prices = { 0, cars.Vehicle2Price, cars.Vehicle3Price, cars.Vehicle4Price };
-		cars.carList = new GameObject[4];
-		cars.Car_Prices = new Transform[4];
-		cars.details = new GameObject[4];
-		for (int i = 0; i < 4; i++)
+		cars.carList = new GameObject[prices.Length];
+		cars.Car_Prices = new Transform[prices.Length];
+		cars.details = new GameObject[prices.Length];
+		for (int i = 0; i < prices.Length; i++)
 		{
 			cars.carList[i] = Obj("Car" + (i + 1));
 			var price = Obj("Price" + (i + 1));
